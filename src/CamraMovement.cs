@@ -12,8 +12,8 @@ public class CamraMovement : MonoBehaviour
     {
         // In the menu and start states the camera is parked at a fixed pose unless isTestMode is
         // set.
-        if (MenuManager.CURRENT_STATE == (int)MenuManager.MENU_STATE.menu ||
-        MenuManager.CURRENT_STATE == (int)MenuManager.MENU_STATE.start)
+        if (MenuManager.CURRENT_STATE == MenuManager.MAIN_MENU ||
+        MenuManager.CURRENT_STATE == MenuManager.LEVEL_SELECTION_MENU)
         {
             if (!isTestMode)
             {

@@ -4,7 +4,7 @@ public class LevelCompleteController : MonoBehaviour {
 	public UISprite[] starsSprite;
 	int starsGet=0;
 
-	void Start () {
+	void OnEnable () {
         Debug.Log("Time : " + Constants.LEVEL_TOTAL_TIME);
         // Levels below 10 use a 30-second limit. Levels 10 and up use 120 seconds.
         if (Constants.CURRENT_LEVEL<10)

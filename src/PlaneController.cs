@@ -341,6 +341,7 @@ public class PlaneController : MonoBehaviour {
 				if(levelManager.totalStars<=0)
 				{
 					isLevelCompleted=true;
+					Constants.LEVEL_TOTAL_TIME=Time.time-LevelStartTime;
 					Constants.SwitchMenu(3);
 					if(this.audio.isPlaying)
 					{
@@ -348,7 +349,6 @@ public class PlaneController : MonoBehaviour {
 						
 					}
 					AdsManager.instance.RequestInterstitial();
-					Constants.LEVEL_TOTAL_TIME=Time.time-LevelStartTime;
 				}
 			}
 		}
