@@ -100,7 +100,7 @@ namespace UnityEngine {
 		/// rigidbody step (held at timeScale 0, as Unity's fixed step is), Update, due Invokes and
 		/// coroutines, LateUpdate, then destroys and a level load.
 		/// </summary>
-		public static void Frame () {
+		static void Frame () {
 			inFrame = true;
 			frameCount++;
 			Time.deltaTime = 0.02f * Time.timeScale;

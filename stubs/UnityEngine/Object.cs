@@ -210,7 +210,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum Space { World, Self }
+	public enum Space { World }
 
 	public class Transform : Component {
 		public Vector3 localPosition;
@@ -237,9 +237,9 @@ namespace UnityEngine {
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
+		/// <summary>Turns about the world's axes.</summary>
 		public void Rotate (float xAngle, float yAngle, float zAngle, Space relativeTo) {
-			Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
-			rotation = relativeTo == Space.World ? turn * rotation : rotation * turn;
+			rotation = Quaternion.Euler(xAngle, yAngle, zAngle) * rotation;
 		}
 	}
 }
