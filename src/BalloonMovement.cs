@@ -17,7 +17,7 @@ public class BalloonMovement : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each physics step moves by increamentFactor: up until past startY + offset, then down until
+	/// Each physics step moves by increamentFactor: up until at or past startY + offset, then down until
 	/// past startY - offset. For example, start 5, offset 2 and step 0.2 swing roughly between 7
 	/// and 3.
 	/// </summary>
@@ -31,7 +31,7 @@ public class BalloonMovement : MonoBehaviour {
                 temp.y += increamentFactor;
                 transform.position = temp;
             }
-            else if ((startY + offset) < transform.position.y && !isUpperExtrem)
+            else if ((startY + offset) <= transform.position.y && !isUpperExtrem)
             {
                 isUpperExtrem = true;
             }

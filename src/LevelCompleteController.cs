@@ -13,7 +13,7 @@ public class LevelCompleteController : MonoBehaviour {
             {
                 starsGet = 3;
             }
-            else if (Constants.LEVEL_TOTAL_TIME > 30)
+            else if (Constants.LEVEL_TOTAL_TIME == 30)
             {
                 starsGet = 2;
             }
@@ -28,7 +28,7 @@ public class LevelCompleteController : MonoBehaviour {
             {
                 starsGet = 3;
             }
-            else if (Constants.LEVEL_TOTAL_TIME > 120)
+            else if (Constants.LEVEL_TOTAL_TIME == 120)
             {
                 starsGet = 2;
             }

@@ -89,7 +89,7 @@ public class MenuManager : MonoBehaviour {
 			PauseGame(true);
 	}
 
-	void FixedUpdate () {
+	void Update () {
 		
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			

@@ -331,7 +331,6 @@ public class PlaneController : MonoBehaviour {
 				LevelStars _ls=collision.gameObject.GetComponent<LevelStars>();
 			if(_ls && !_ls.isCollected)
 			{	
-				_ls.setFireWorks();
 				if(levelManager==null)
 				{
 					levelManager=	GameObject.FindGameObjectWithTag("LevelManager").GetComponent<LevelManager>();
@@ -340,6 +339,7 @@ public class PlaneController : MonoBehaviour {
 				// nothing.
 				if(levelManager.totalStars<=0)
 				{
+					_ls.setFireWorks();
 					isLevelCompleted=true;
 					Constants.LEVEL_TOTAL_TIME=Time.time-LevelStartTime;
 					Constants.SwitchMenu(3);

@@ -21,23 +21,21 @@ public class RingMovement : MonoBehaviour {
 
     void FixedUpdate(){
         if (isMoveAble) {
-            // Moves up by increamentFactor each physics step until passing upperY, then flips
+            // Moves up by increamentFactor each physics step until reaching upperY, then flips
             // direction. With upperY 5, start 4.9 and step 0.2, the object overshoots to 5.1
             // before turning.
             if (upperY > this.transform.position.y && isUpperExtrem == false) {
               Vector3 temp = this.transform.position;
               temp.y += increamentFactor;
               this.transform.position = temp;
-            } else if (upperY < this.transform.position.y && isUpperExtrem == false) {
+            } else if (upperY <= this.transform.position.y && isUpperExtrem == false) {
               isUpperExtrem = true;
             } else if (lowerY < this.transform.position.y && isUpperExtrem == true) {
               Vector3 temp = this.transform.position;
               temp.y -= increamentFactor;
               this.transform.position = temp;
             } else {
-              // Reached when the object is at or below lowerY, and also when it sits exactly on
-              // upperY while going up. That second case holds it still unless an overshoot moves
-              // it past.
+              // Reached when the object is at or below lowerY.
               isUpperExtrem = false;
             }
         }

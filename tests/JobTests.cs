@@ -126,10 +126,7 @@ public class JobTests {
 		Assert.Null(Play.Find("LevelComplete"));
 		Assert.Equal(1, PlayerPrefManager.GetMaxLevelNumber());
 
-		Play.Start();
-		Play.Fly(1);
-		Play.TakeStars();
-		Play.Do("trigger Plane Exit");
+		Play.Do("trigger Plane Star3", "trigger Plane Exit");
 		Assert.NotNull(Play.Find("LevelComplete"));
 		Assert.Equal(2, PlayerPrefManager.GetMaxLevelNumber());
 		Assert.Equal(1, Play.Count("sound: level_complete"));
@@ -138,8 +135,8 @@ public class JobTests {
 		Play.Do("click btn_next", "frames 2000");
 		Play.TakeStars();
 		Play.Do("trigger Plane Exit");
-		Assert.Equal("Yellow_Star", Play.Sprite("StarImage2"));
-		Assert.Equal("Gray_Star", Play.Sprite("StarImage3"));
+		Assert.Equal("Yellow_Star", Play.Sprite("StarImage1"));
+		Assert.Equal("Gray_Star", Play.Sprite("StarImage2"));
 	}
 
 	[Fact]

@@ -33,11 +33,11 @@ public class RuleTests {
 
 	[Theory]
 	[InlineData(1, 29.9f, 3)]
-	[InlineData(9, 30f, 1)]
-	[InlineData(9, 30.1f, 2)]
+	[InlineData(9, 30f, 2)]
+	[InlineData(9, 30.1f, 1)]
 	[InlineData(10, 119.9f, 3)]
-	[InlineData(10, 120f, 1)]
-	[InlineData(27, 120.1f, 2)]
+	[InlineData(10, 120f, 2)]
+	[InlineData(27, 120.1f, 1)]
 	public void LevelCompleteStarsForTheTimeInEachLevelBand (int level, float time, int yellow) {
 		Play.Start();
 		Constants.CURRENT_LEVEL = level;
