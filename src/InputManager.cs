@@ -24,7 +24,7 @@ public class InputManager : MonoBehaviour {
 		isUp=false;
 	}
 	void OnApplicationPause(bool isPause){
-		if(isPause && MenuManager.CURRENT_STATE==2){
+		if(isPause && MenuManager.CURRENT_STATE==MenuManager.GAME_PLAY){
 			isDown=false;
 			isUp=false;
 		}

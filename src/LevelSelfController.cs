@@ -26,7 +26,7 @@ public class LevelSelfController : MonoBehaviour {
 		// Checked again so a locked level never starts.
 		if(levelId<=PlayerPrefManager.GetMaxLevelNumber()){
 				Constants.CURRENT_LEVEL=levelId;
-			Constants.SwitchMenu(2);
+			Constants.SwitchMenu(MenuManager.GAME_PLAY);
 		}
 			
 	}

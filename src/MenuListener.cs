@@ -16,7 +16,7 @@ public class MenuListener : MonoBehaviour {
 	/// </summary>
 	public void OnClick(){
 		if(gameObject.name.Equals("btn_play")){
-			Constants.SwitchMenu(1);
+			Constants.SwitchMenu(MenuManager.LEVEL_SELECTION_MENU);
 		}else if( this.gameObject.name.Equals("btnSound")){
 			// Flip the saved preference first, so SoundManager and the icon both read the new
 			// state.
@@ -30,21 +30,21 @@ public class MenuListener : MonoBehaviour {
 			MenuManager uiManger = GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>();
 			uiManger.PauseGame(false);
 		}else if(this.gameObject.name.Equals("btn_home")){
-			Constants.SwitchMenu(0);
+			Constants.SwitchMenu(MenuManager.MAIN_MENU);
 		}else if(this.gameObject.name.Equals("btn_levels")){
-			Constants.SwitchMenu(1);
+			Constants.SwitchMenu(MenuManager.LEVEL_SELECTION_MENU);
 		}else if (gameObject.name.Equals("btn_next")){
 			// On the last level, Next goes to level selection instead of advancing.
 			if(Constants.CURRENT_LEVEL < Constants.TOTAL_LEVELS){
 				Constants.CURRENT_LEVEL++;
-				Constants.SwitchMenu(2);
+				Constants.SwitchMenu(MenuManager.GAME_PLAY);
 			}else{
-				Constants.SwitchMenu(1);
+				Constants.SwitchMenu(MenuManager.LEVEL_SELECTION_MENU);
 			}
 		}
 		else if(gameObject.name.Equals("btn_restart")){
 			
-			Constants.SwitchMenu(2);
+			Constants.SwitchMenu(MenuManager.GAME_PLAY);
 		}
 		else if(gameObject.name.Equals("btn_left")){
 			

@@ -48,11 +48,11 @@ public class MenuManager : MonoBehaviour {
 			if(PlayerPrefManager.GetMaxLevelNumber() == Constants.CURRENT_LEVEL){
 				PlayerPrefManager.SetMaxLevelNumber(PlayerPrefManager.GetMaxLevelNumber() +1);
 			}
-			Constants.PlaySound(2);
+			Constants.PlaySound(SoundManager.LEVEL_COMPLETE_SOUND);
 			break;
 		case MenuManager.LEVEL_FAIL:
 			CleareAsset();
-			Constants.PlaySound(3);
+			Constants.PlaySound(SoundManager.LEVEL_FAIL_SOUND);
 			break;
 		case MenuManager.MAIN_MENU:
 			CleareAsset();
@@ -84,8 +84,8 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	void OnApplicationPause(bool isPause){
-		// 2 is GAME_PLAY; backgrounding the app pauses only during play.
-		if(isPause && CURRENT_STATE == 2)
+		// Backgrounding the app pauses only during play.
+		if(isPause && CURRENT_STATE == MenuManager.GAME_PLAY)
 			PauseGame(true);
 	}
 

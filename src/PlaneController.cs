@@ -279,7 +279,7 @@ public class PlaneController : MonoBehaviour {
 			flame.SetActive(true);
 			// Only the floor shows the game-over menu. Other crashes keep tumbling until they
 			// reach it.
-			Constants.SwitchMenu(4);
+			Constants.SwitchMenu(MenuManager.LEVEL_FAIL);
 			Constants.IS_COLLIDED=true;
 			if(this.audio.isPlaying)
 			{
@@ -342,7 +342,7 @@ public class PlaneController : MonoBehaviour {
 					_ls.setFireWorks();
 					isLevelCompleted=true;
 					Constants.LEVEL_TOTAL_TIME=Time.time-LevelStartTime;
-					Constants.SwitchMenu(3);
+					Constants.SwitchMenu(MenuManager.LEVEL_COMPLETE);
 					if(this.audio.isPlaying)
 					{
 						this.audio.Stop(); 
