@@ -16,7 +16,7 @@ public class Constants
     public static bool IS_COLLIDED;
     public static bool IS_GAME_STARTED;
 
-    public static string FACEBOOK_DESCRIPTION = "https://www.facebook.com/gallalixstudios?fref=ts&ref=br_tf";
+    public static string FACEBOOK_URL = "https://www.facebook.com/gallalixstudios?fref=ts&ref=br_tf";
     public static string GAME_MARKET_URL = "market://details?id=com.gallalix.airplane.pilot.stunt";
     public static string OTHER_GAMES_MARKET_URL = "https://play.google.com/store/apps/developer?id=Gallalix+Games";
 

@@ -57,7 +57,7 @@ public class MenuListener : MonoBehaviour {
 		
 		
 		if(gameObject.name.Equals("btn_fb")){
-			Application.OpenURL(Constants.FACEBOOK_DESCRIPTION);
+			Application.OpenURL(Constants.FACEBOOK_URL);
 		}else if(gameObject.name.Equals("btn_more_games")){
 			Application.OpenURL(Constants.OTHER_GAMES_MARKET_URL);
 		}else if(gameObject.name.Equals("btn_rate")){

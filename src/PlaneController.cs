@@ -48,7 +48,7 @@ public class PlaneController : MonoBehaviour {
 		angle = 0;
 		CurrentAngle=0;
 		// Cleared here so each run can request one crash ad.
-		isAddRequested=false;
+		isAdRequested=false;
 		// Restored before Counter so it shows 3, 2, 1, GO! at 0.5 s steps. Physics starts 0.5 s
 		// after GO!, 2 s in all.
 		count = 3;
@@ -128,9 +128,9 @@ public class PlaneController : MonoBehaviour {
 		{
 		// Sin feeds the vertical axis and Cos the horizontal. Angle 0 flies along +x and 90
 		// climbs; angle 30 gives about (8.66, 5, 0).
-		float vx = velocity * Mathf.Sin(angle * 3.14f / 180);
-		float vy = velocity * Mathf.Cos(angle * 3.14f / 180);
-			rigidbody.velocity=new Vector3(vy,vx,0);
+		float vy = velocity * Mathf.Sin(angle * 3.14f / 180);
+		float vx = velocity * Mathf.Cos(angle * 3.14f / 180);
+			rigidbody.velocity=new Vector3(vx,vy,0);
 			// At 45 fps or more the pitch eases by ANGLE_INCREMENT per frame. Below that it snaps,
 			// so slow frames don't lag. Stepping only settles when the gap is a multiple of the
 			// increment.
@@ -213,9 +213,9 @@ public class PlaneController : MonoBehaviour {
 				this.audio.Stop(); 
 				
 			}
-			if(!isAddRequested)
+			if(!isAdRequested)
 			{
-			isAddRequested=true;
+			isAdRequested=true;
 			AdsManager.instance.RequestInterstitial();
 			}
 
@@ -237,9 +237,9 @@ public class PlaneController : MonoBehaviour {
 				this.audio.Stop(); 
 				
 			}
-			if(!isAddRequested)
+			if(!isAdRequested)
 			{
-			isAddRequested=true;
+			isAdRequested=true;
 			AdsManager.instance.RequestInterstitial();
 			}
 			
@@ -261,9 +261,9 @@ public class PlaneController : MonoBehaviour {
 				this.audio.Stop(); 
 				
 			}
-			if(!isAddRequested)
+			if(!isAdRequested)
 			{
-			isAddRequested=true;
+			isAdRequested=true;
 			AdsManager.instance.RequestInterstitial();
 			}
 			
@@ -286,9 +286,9 @@ public class PlaneController : MonoBehaviour {
 				this.audio.Stop(); 
 				
 			}
-			if(!isAddRequested)
+			if(!isAdRequested)
 			{
-			isAddRequested=true;
+			isAdRequested=true;
 			AdsManager.instance.RequestInterstitial();
 			}
 		}
@@ -353,5 +353,5 @@ public class PlaneController : MonoBehaviour {
 			}
 		}
 	}	
-	bool isAddRequested=false;
+	bool isAdRequested=false;
 }

@@ -101,7 +101,7 @@ public class SPConstants : MonoBehaviour {
     /// </summary>
     public static double getSinValue(int angle)
     {
-        double cosValue = 0;
+        double sinValue = 0;
         if (angle < 0)
         {
             angle = 360 + angle;
@@ -111,82 +111,81 @@ public class SPConstants : MonoBehaviour {
         switch (angle)
         {
             case 0:
-                cosValue = 0;
+                sinValue = 0;
                 break;
             case 15:
-                cosValue = 0.25881904510252074;
+                sinValue = 0.25881904510252074;
                 break;
             case 30:
-                cosValue = 0.5;
+                sinValue = 0.5;
                 break;
             case 45:
-                cosValue = 0.7071067811865476;
+                sinValue = 0.7071067811865476;
                 break;
             case 60:
-                cosValue = 0.8660254037844386;
+                sinValue = 0.8660254037844386;
                 break;
             case 75:
-                cosValue = 0.9659258262890683;
+                sinValue = 0.9659258262890683;
                 break;
             case 90:
-                cosValue = 1;
+                sinValue = 1;
                 break;
             case 105:
-                cosValue = 0.9659258262890683;
+                sinValue = 0.9659258262890683;
                 break;
             case 120:
-                cosValue = 0.8660254037844386;
+                sinValue = 0.8660254037844386;
                 break;
             case 135:
-                cosValue = 0.7071067811865476;
+                sinValue = 0.7071067811865476;
                 break;
             case 150:
-                cosValue = 0.5;
+                sinValue = 0.5;
                 break;
             case 165:
-                cosValue = 0.25881904510252074;
+                sinValue = 0.25881904510252074;
                 break;
             case 180:
-                cosValue = 0;
+                sinValue = 0;
                 break;
             case 195:
-                cosValue = -0.25881904510252074;
+                sinValue = -0.25881904510252074;
                 break;
             case 210:
-                cosValue = -0.5;
+                sinValue = -0.5;
                 break;
             case 225:
-                cosValue = -0.7071067811865476;
+                sinValue = -0.7071067811865476;
                 break;
             case 240:
-                cosValue = -0.8660254037844386;
+                sinValue = -0.8660254037844386;
                 break;
             case 255:
-                cosValue = -0.9659258262890683;
+                sinValue = -0.9659258262890683;
                 break;
             case 270:
-                cosValue = -1;
+                sinValue = -1;
                 break;
             case 285:
-                cosValue = -0.9659258262890683;
+                sinValue = -0.9659258262890683;
                 break;
             case 300:
-                cosValue = -0.8660254037844386;
+                sinValue = -0.8660254037844386;
                 break;
             case 315:
-                cosValue = -0.7071067811865476;
+                sinValue = -0.7071067811865476;
                 break;
             case 330:
-                cosValue = -0.5;
+                sinValue = -0.5;
                 break;
             case 345:
-                cosValue = -0.25881904510252074;
+                sinValue = -0.25881904510252074;
                 break;
             case 360:
-                cosValue = 0;
+                sinValue = 0;
                 break;
         }
-        // Despite its name, this variable holds the sine value.
-        return cosValue;
+        return sinValue;
     }
 }

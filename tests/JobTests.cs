@@ -30,7 +30,7 @@ public class JobTests {
 		Play.Start();
 		Play.Do("click btn_fb", "click btn_more_games", "click btn_rate");
 		string output = Play.Output.ToString();
-		Assert.Contains("open: " + Constants.FACEBOOK_DESCRIPTION, output);
+		Assert.Contains("open: " + Constants.FACEBOOK_URL, output);
 		Assert.Contains("open: " + Constants.OTHER_GAMES_MARKET_URL, output);
 		Assert.Contains("open: " + Constants.GAME_MARKET_URL, output);
 	}
