@@ -24,11 +24,9 @@ public class MenuListener : MonoBehaviour {
 			SoundManager.instance.SwitchSoundState();
 			switchSoundState();
 		}else if(this.gameObject.name.Equals("btn_pause")){
-			MenuManager uiManger = GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>();
-			uiManger.PauseGame(true);
+			GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>().PauseGame(true);
 		}else if(this.gameObject.name.Equals("btn_resume")){
-			MenuManager uiManger = GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>();
-			uiManger.PauseGame(false);
+			GameObject.FindGameObjectWithTag("MenuManager").GetComponent<MenuManager>().PauseGame(false);
 		}else if(this.gameObject.name.Equals("btn_home")){
 			Constants.SwitchMenu(MenuManager.MAIN_MENU);
 		}else if(this.gameObject.name.Equals("btn_levels")){

@@ -14,15 +14,15 @@ public class PlaneController : MonoBehaviour {
 	public bool isGameOver;
 	public bool isLevelCompleted;
 	bool isGrounded;
-	bool isGameStartrd;
-	bool isGameComleteAnim = false;
+	bool isGameStarted;
+	bool isGameCompleteAnim = false;
 	LevelManager levelManager;
 	public GUIText goText;
 	
 	public Texture[] textureList;
 	public Renderer bodyRender;
 	public static int COUNT_TEXTURE=0;
-	int angleIncreament=15;
+	int angleIncrement=15;
 	
 	float velocity=10f;
 	
@@ -56,13 +56,13 @@ public class PlaneController : MonoBehaviour {
 		this.gameObject.transform.position= new Vector3(-13.66f,-3, 9.871582f);
 		this.gameObject.transform.rotation= Quaternion.Euler(new Vector3 (0,90,0));
 		this.rigidbody.isKinematic=true;
-		isGameStartrd =false;
+		isGameStarted =false;
 		velocity=10f;
 		// This flag is static and shared, so it must be cleared for the crash sound to play again.
 		Constants.IS_COLLIDED=false;
 		Counter();
 		SoundManager.instance.PlaySound(SoundManager.GO_SOUND);
-		isGameComleteAnim=false;
+		isGameCompleteAnim=false;
 		isGameOver=false;
 		isLevelCompleted=false;
 		isGrounded=false;
@@ -89,7 +89,7 @@ public class PlaneController : MonoBehaviour {
 		}
 		else
 		{
-			isGameStartrd=true;
+			isGameStarted=true;
 			goText.text="";
 			// The body stays kinematic until here, so nothing moves during the countdown.
 			this.rigidbody.isKinematic=false;
@@ -112,14 +112,14 @@ public class PlaneController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(!isGameStartrd)
+		if(!isGameStarted)
 		return;
 		if(isLevelCompleted)
 		{
 			angle=0;
-			if(!isGameComleteAnim)
+			if(!isGameCompleteAnim)
 			{
-				isGameComleteAnim=true;
+				isGameCompleteAnim=true;
 				StartCoroutine (WaitForLevelOver());
 			}
 			
@@ -157,9 +157,7 @@ public class PlaneController : MonoBehaviour {
 			{
 				CurrentAngle=angle;
 			}
-			Vector3 angl = new Vector3(-CurrentAngle,90,0);
-			
-			this.transform.rotation= Quaternion.Euler(angl);
+			this.transform.rotation= Quaternion.Euler(new Vector3(-CurrentAngle,90,0));
 		}
 		
 		else{
@@ -179,11 +177,11 @@ public class PlaneController : MonoBehaviour {
 	}
 	
 	//angle up down control
-	public void setAngle(int pAnagle)
+	public void setAngle(int pAngle)
 	{
-		if(!isGameStartrd)
+		if(!isGameStarted)
 		return;
-		angle +=pAnagle;
+		angle +=pAngle;
 		// C# % keeps the sign, so angle stays within -359..359. For example, 375 becomes 15.
 		angle =angle%360;
 	}
