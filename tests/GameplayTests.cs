@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the game, played as a player would.</summary>
-public class JobTests {
+/// <summary>Each part of the game, played as a player would.</summary>
+public class GameplayTests {
 	[Fact]
 	public void StartShowsTheMainMenuWithTheSavedSoundIcon () {
 		Play.Start();
